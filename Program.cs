@@ -4,7 +4,7 @@ using UnityEngine;
 NetworkPlayerRigidbodyMovement[] players = { Spawn(true), Spawn(false) };
 for (int frame = 1; frame <= 10; frame++)
 {
-    foreach (var player in players)
+    foreach (NetworkPlayerRigidbodyMovement player in players)
     {
         player.gameObject.SendMessage("Update");
         player.gameObject.SendMessage("FixedUpdate");
@@ -16,7 +16,7 @@ NetworkPlayerRigidbodyMovement Spawn(bool isOwner)
 {
     GameObject playerObject = new();
     playerObject.AddComponent<Rigidbody>();
-    var player = playerObject.AddComponent<NetworkPlayerRigidbodyMovement>();
+    NetworkPlayerRigidbodyMovement player = playerObject.AddComponent<NetworkPlayerRigidbodyMovement>();
     player.Camera = new GameObject();
     player.Camera.AddComponent<Camera>();
     playerObject.SendMessage("Awake");
